@@ -1,4 +1,3 @@
-using Toram.Client;
 using Toram.Common;
 using UnityEngine;
 

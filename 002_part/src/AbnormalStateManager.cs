@@ -1,0 +1,5 @@
+/// <summary>
+/// 異常状態管理
+/// </summary>
+public class AbnormalStateManager {
+}

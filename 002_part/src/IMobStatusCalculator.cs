@@ -1,0 +1,5 @@
+/// <summary>
+/// モブのステータス再計算
+/// </summary>
+public interface IMobStatusCalculator {
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// モブAIの基底
+/// </summary>
+public abstract class MobAIBase : MonoBehaviour {
+}

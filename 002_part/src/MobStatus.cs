@@ -1,0 +1,5 @@
+/// <summary>
+/// モブのステータス
+/// </summary>
+public class MobStatus {
+}

@@ -1,0 +1,5 @@
+/// <summary>
+/// モブのステータスマスタ
+/// </summary>
+public class MobStatusMaster {
+}

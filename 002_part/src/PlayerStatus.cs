@@ -1,0 +1,5 @@
+/// <summary>
+/// プレイヤーのステータス
+/// </summary>
+public class PlayerStatus {
+}

@@ -1,0 +1,5 @@
+/// <summary>
+/// スキル行動
+/// </summary>
+public class SkillActionBase {
+}

@@ -1,0 +1,5 @@
+/// <summary>
+/// スキルダメージ情報
+/// </summary>
+public class SkillDamageData {
+}
