@@ -62,7 +62,7 @@ public class CharacterActionManagerTests {
         chara.SetBattleManager<OtherBattleManager>();
         Assert.IsType<OtherBattleManager>(chara.BattleManager);
         Assert.False(first);
-        Assert.Same(chara.BattleManager, chara.GetComponent<BattleManagerBase>());
+        Assert.Same(chara.BattleManager, chara.GetComponent<OtherBattleManager>());
     }
 
     [Theory]

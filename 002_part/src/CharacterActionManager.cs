@@ -151,10 +151,9 @@ public class CharacterActionManager : MonoBehaviour
         // Does nothing if the current manager is already a T or a subclass of T.
         if(battleManager is T) return;
         if(battleManager != null) Destroy(battleManager);
-        // Add by the concrete type, then fetch it back through the base type because
-        // AddComponent(Type) returns Component.
-        gameObject.AddComponent(typeof(T));
-        battleManager = GetComponent<BattleManagerBase>();
+        // Keep the added component itself: Destroy is deferred, so GetComponent could still
+        // return the old manager.
+        battleManager = (BattleManagerBase)gameObject.AddComponent(typeof(T));
     }
 
     /// <summary>

@@ -74,13 +74,6 @@ namespace UnityEngine {
         }
 
         /// <summary>
-        /// コンポーネントを外す（Destroy から呼ぶ）
-        /// </summary>
-        internal void RemoveComponent(Component component) {
-            components.Remove(component);
-        }
-
-        /// <summary>
         /// 引数なしのメソッドがあれば呼ぶ
         /// </summary>
         private static void invoke(Component component, string methodName) {

@@ -9,13 +9,10 @@ namespace UnityEngine {
         private bool destroyed = false;
 
         /// <summary>
-        /// 破棄する。フレームを回さないので、コンポーネントはその場でオブジェクトから外す
+        /// 破棄する。エンジンと同じく、コンポーネントはフレームの終わりまでオブジェクトに付いたまま残る
+        /// （代役はフレームを回さないので外れない）
         /// </summary>
         public static void Destroy(Object obj) {
-            Component component = obj as Component;
-            if (component != null) {
-                component.gameObject.RemoveComponent(component);
-            }
             obj.destroyed = true;
         }
 
