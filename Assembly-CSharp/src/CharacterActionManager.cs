@@ -153,7 +153,7 @@ public class CharacterActionManager : MonoBehaviour
         if(battleManager != null) Destroy(battleManager);
         // Keep the added component itself: Destroy is deferred, so GetComponent could still
         // return the old manager.
-        battleManager = (BattleManagerBase)gameObject.AddComponent(typeof(T));
+        battleManager = gameObject.AddComponent<T>();
     }
 
     /// <summary>
