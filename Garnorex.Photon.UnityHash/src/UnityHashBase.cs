@@ -118,26 +118,26 @@ namespace Garnorex.Photon.UnityHash
 
             var unityHash = new Dictionary<object, object>();
 
-            byte count;
-            int count2;
+            byte byteKey;
+            int intKey;
 
             // Under 255 items the keys are boxed bytes 0..254, otherwise boxed ints from 0, so
             // readers must match the key type to the length; a dictionary keyed by byte 1 does not
             // find an int 1 key.
-            if (array.Length < 255)
+            if (array.Length < byte.MaxValue)
             {
-                count = 0;
+                byteKey = 0;
                 foreach (var item in array)
                 {
-                    unityHash.Add(count++, item.GetValue());
+                    unityHash.Add(byteKey++, item.GetValue());
                 }
             }
             else
             {
-                count2 = 0;
+                intKey = 0;
                 foreach (var item in array)
                 {
-                    unityHash.Add(count2++, item.GetValue());
+                    unityHash.Add(intKey++, item.GetValue());
                 }
             }
             return unityHash;
